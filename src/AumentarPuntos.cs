@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class AumentarPuntos : MonoBehaviour, IPointerDownHandler
+{
+
+    /// <summary>
+    /// Friendly object: a tap adds one point, which also plays the Jonny sound, then removes it.
+    /// </summary>
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        int amountModificar = 1;
+        // Requires a Canvas-tagged object carrying ManagerXTiempo in the scene.
+        ManagerXTiempo validarManager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
+        validarManager.ModificarScore(amountModificar);
+        Destroy(gameObject, 0);
+
+
+    }
+
+
+
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class DisminuirPuntos : MonoBehaviour,IPointerDownHandler
+{
+
+    /// <summary>
+    /// Enemy: a tap costs one point and plays the enemy sound; ModificarScore keeps the score from
+    /// going below zero.
+    /// </summary>
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        int amountModificar = -1;
+        ManagerXTiempo validarManager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
+        validarManager.ModificarScore(amountModificar);
+        Destroy(gameObject, 0); 
+
+
+    }
+
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class JonnyDorado : MonoBehaviour, IPointerDownHandler
+{
+    /// <summary>
+    /// Public, so a nonzero start value set in the inspector lowers the taps needed.
+    /// </summary>
+    public int toques;
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        toques++;
+        // Fifth tap: ten points, no tap sound, up to ten extra seconds, then removed.
+        if (toques >= 5)
+        {
+            int amountModificar = 10;
+            ManagerXTiempo validarManager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
+            validarManager.ModificarScore(amountModificar);
+            validarManager.AumentarTiempo();
+
+
+            Destroy(gameObject, 0);
+        }
+        
+        
+    }
+
+   
+}
