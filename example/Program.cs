@@ -1,5 +1,4 @@
-// The host's part that Unity plays: registers the scene builders, loads "EsenaInicio", then runs one
-// command a line (tap NAME, click NAME METHOD, wait SECONDS) and prints the active objects.
+// The host's part that Unity plays: builds the scenes, runs the frames, hands on taps and clicks.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -9,8 +8,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 Anfitrion.Iniciar();
-string linea;
-while ((linea = Console.ReadLine()) != null)
+for (string linea; (linea = Console.ReadLine()) != null;)
 {
     string estado = Anfitrion.Ejecutar(linea);
     if (estado != null)

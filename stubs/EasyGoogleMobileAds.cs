@@ -15,11 +15,9 @@ public static class EasyGoogleMobileAds
 public class Interstitial
 {
     string unidad;
-    bool prueba;
 
     public void SetTestDevices(bool enabled, string[] devices)
     {
-        prueba = enabled;
     }
 
     public void PrepareInterstitial(string unitId)
@@ -32,7 +30,7 @@ public class Interstitial
     {
         if (unidad != null)
         {
-            Console.WriteLine("Interstitial " + unidad + (prueba ? " (test)" : ""));
+            Console.WriteLine("Interstitial " + unidad);
             unidad = null;
         }
     }

@@ -37,7 +37,7 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        // Degrees about z, the only rotation this 2D game uses.
+        // Degrees about z.
         public float z;
 
         public static Quaternion Euler(Vector3 euler)
@@ -50,17 +50,13 @@ namespace UnityEngine
     {
         public string name;
 
-        // Every caller passes 0, so the object goes at once; one already gone is left alone.
+        // Callers pass 0: the object goes at once.
         public static void Destroy(Object obj, float t)
         {
             GameObject go = obj as GameObject;
             if (go == null || go.destroyed)
             {
                 return;
-            }
-            foreach (GameObject hijo in SceneManager.objects.Where(o => o.transform.parent == go.transform).ToList())
-            {
-                Destroy(hijo, 0);
             }
             go.destroyed = true;
             SceneManager.objects.Remove(go);
@@ -79,7 +75,10 @@ namespace UnityEngine
             copia.transform.rotation = rotation;
             foreach (Component c in prefab.components)
             {
-                copia.components.Add(c.Copiar(copia));
+                Component nuevo = (Component)c.MemberwiseClone();
+                nuevo.gameObject = copia;
+                nuevo.awoken = nuevo.started = false;
+                copia.components.Add(nuevo);
             }
             return copia;
         }
@@ -93,7 +92,7 @@ namespace UnityEngine
         public readonly List<Component> components = new List<Component>();
         internal bool destroyed;
 
-        // Joins the current scene; a host keeps a prefab out by removing it from SceneManager.objects.
+        // Joins the scene; a host keeps a prefab out by removing it from SceneManager.objects.
         public GameObject(string name)
         {
             this.name = name;
@@ -143,14 +142,6 @@ namespace UnityEngine
         {
             get { return gameObject.transform; }
         }
-
-        internal Component Copiar(GameObject duenio)
-        {
-            Component c = (Component)MemberwiseClone();
-            c.gameObject = duenio;
-            c.awoken = c.started = false;
-            return c;
-        }
     }
 
     public class MonoBehaviour : Component
@@ -189,7 +180,7 @@ namespace UnityEngine
 
     public class Collider2D : Component
     {
-        // Width and height of the trigger box around the object's position.
+        // The trigger box's width and height.
         public Vector3 size;
     }
 
@@ -223,7 +214,6 @@ namespace UnityEngine
         }
     }
 
-    // Kept in memory for the run.
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, int> valores = new Dictionary<string, int>();
@@ -250,7 +240,6 @@ namespace UnityEngine
     {
         static readonly System.Random azar = new System.Random();
 
-        // The max is excluded.
         public static int Range(int min, int max)
         {
             return azar.Next(min, max);
@@ -291,7 +280,7 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        // The current scene's objects in the order they were made; builders make a scene by name.
+        // The scene's objects in the order made, and the host's scene builders by name.
         public static readonly List<GameObject> objects = new List<GameObject>();
         public static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
         static string pendiente;
@@ -303,8 +292,7 @@ namespace UnityEngine.SceneManagement
             pendiente = sceneName;
         }
 
-        // One frame of frameTime seconds: a pending scene load, Awake and Start, fixed steps with
-        // triggers, then Update.
+        // One frame: a pending scene load, Awake and Start, fixed steps with triggers, Update.
         public static void Step(float frameTime)
         {
             if (pendiente != null)
@@ -381,7 +369,7 @@ namespace UnityEngine.SceneManagement
             {
                 foreach ((Collider2D caja, Collider2D otra) in new[] { (a, b), (b, a) })
                 {
-                    foreach (Component c in caja.gameObject.components.ToList().Where(c => c.gameObject.activeInHierarchy))
+                    foreach (Component c in caja.gameObject.components.ToList().Where(c => caja.gameObject.activeInHierarchy))
                     {
                         Send(c, "OnTriggerEnter2D", otra);
                     }
