@@ -50,7 +50,7 @@ namespace UnityEngine
     {
         public string name;
 
-        // Callers pass 0: the object goes at once.
+        // Callers pass 0: the object goes at once, and its children go inactive with it.
         public static void Destroy(Object obj, float t)
         {
             GameObject go = obj as GameObject;
