@@ -369,6 +369,7 @@ namespace UnityEngine.SceneManagement
             {
                 foreach ((Collider2D caja, Collider2D otra) in new[] { (a, b), (b, a) })
                 {
+                    // Checked before each script: one may have destroyed the object.
                     foreach (Component c in caja.gameObject.components.ToList().Where(c => caja.gameObject.activeInHierarchy))
                     {
                         Send(c, "OnTriggerEnter2D", otra);
