@@ -77,6 +77,8 @@ public class ManagerXTiempo : MonoBehaviour
         if (score> record)
         {
             record = score;
+            recordText.text = record.ToString();
+            recordTextFin.text = "Record: " + recordText.text;
             // Saved immediately, so the record persists even if the round is abandoned.
             PlayerPrefs.SetInt("RxTiempo", record);
         }

@@ -165,6 +165,7 @@ public class JuegoTests
         // The enemy tapped at 0 left the score at 0, so the friend makes it 1.
         Assert.Equal("1", Texto("Score"));
         Assert.Equal(1, PlayerPrefs.GetInt("RxTiempo", 0));
+        Assert.Equal("Record: 1", Manager.recordTextFin.text);
         Ejecutar("tap Pausa", "click PanelPausa BotonReinicio", "wait 0.02");
         Assert.Equal("1", Texto("Record"));
     }
