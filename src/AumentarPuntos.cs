@@ -11,8 +11,8 @@ public class AumentarPuntos : MonoBehaviour, IPointerDownHandler
     {
         int amountModificar = 1;
         // Requires a Canvas-tagged object carrying ManagerXTiempo in the scene.
-        ManagerXTiempo validarManager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
-        validarManager.ModificarScore(amountModificar);
+        ManagerXTiempo manager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
+        manager.ModificarScore(amountModificar);
         Destroy(gameObject, 0);
 
 

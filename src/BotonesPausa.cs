@@ -24,8 +24,8 @@ public class BotonesPausa : MonoBehaviour {
 
     public void BotonReinicio()
     {
-        ManagerXTiempo validarManager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
-        validarManager.ResetVariables();
+        ManagerXTiempo manager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
+        manager.ResetVariables();
 
         panelLoading.gameObject.SetActive(true);
 

@@ -11,8 +11,8 @@ public class DisminuirPuntos : MonoBehaviour,IPointerDownHandler
     public void OnPointerDown(PointerEventData eventData)
     {
         int amountModificar = -1;
-        ManagerXTiempo validarManager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
-        validarManager.ModificarScore(amountModificar);
+        ManagerXTiempo manager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
+        manager.ModificarScore(amountModificar);
         Destroy(gameObject, 0); 
 
 

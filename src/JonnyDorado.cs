@@ -14,9 +14,9 @@ public class JonnyDorado : MonoBehaviour, IPointerDownHandler
         if (toques >= 5)
         {
             int amountModificar = 10;
-            ManagerXTiempo validarManager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
-            validarManager.ModificarScore(amountModificar);
-            validarManager.AumentarTiempo();
+            ManagerXTiempo manager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
+            manager.ModificarScore(amountModificar);
+            manager.AumentarTiempo();
 
 
             Destroy(gameObject, 0);

@@ -5,8 +5,8 @@ public class PanelStart : MonoBehaviour, IPointerDownHandler
 {
     public void OnPointerDown(PointerEventData eventData)
     {
-        ManagerXTiempo validarManager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
-        validarManager.Comenzar();
+        ManagerXTiempo manager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
+        manager.Comenzar();
 
         // Destroying the panel lets Comenzar run only once per panel.
         Destroy(gameObject, 0);
