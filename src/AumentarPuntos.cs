@@ -9,10 +9,9 @@ public class AumentarPuntos : MonoBehaviour, IPointerDownHandler
     /// </summary>
     public void OnPointerDown(PointerEventData eventData)
     {
-        int amountModificar = 1;
         // Requires a Canvas-tagged object carrying ManagerXTiempo in the scene.
         ManagerXTiempo manager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
-        manager.ModificarScore(amountModificar);
+        manager.ModificarScore(1);
         Destroy(gameObject, 0);
 
 

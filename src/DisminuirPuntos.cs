@@ -10,9 +10,8 @@ public class DisminuirPuntos : MonoBehaviour,IPointerDownHandler
     /// </summary>
     public void OnPointerDown(PointerEventData eventData)
     {
-        int amountModificar = -1;
         ManagerXTiempo manager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
-        manager.ModificarScore(amountModificar);
+        manager.ModificarScore(-1);
         Destroy(gameObject, 0); 
 
 

@@ -13,9 +13,8 @@ public class JonnyDorado : MonoBehaviour, IPointerDownHandler
         // Fifth tap: ten points, no tap sound, up to ten extra seconds, then removed.
         if (toques >= 5)
         {
-            int amountModificar = 10;
             ManagerXTiempo manager = GameObject.FindGameObjectWithTag("Canvas").GetComponent<ManagerXTiempo>();
-            manager.ModificarScore(amountModificar);
+            manager.ModificarScore(10);
             manager.AumentarTiempo();
 
 
