@@ -46,7 +46,7 @@ public class Spawn : MonoBehaviour {
         tiempo = 3;
         // Int Range excludes the max, so the index stays valid, but the array must not be empty;
         // positions span -500..499.
-        GameObject spawnObjetos = (GameObject)Instantiate(spawnObjeto[Random.Range(0, spawnObjeto.Length)], new Vector3(Random.Range(-500, 500), Random.Range(-500, 500)), Quaternion.Euler(new Vector3(0, 0, rotacionRandom)));
+        GameObject spawnObjetos = Instantiate(spawnObjeto[Random.Range(0, spawnObjeto.Length)], new Vector3(Random.Range(-500, 500), Random.Range(-500, 500)), Quaternion.Euler(new Vector3(0, 0, rotacionRandom)));
         // False keeps the values as local coordinates under the Spawn-tagged parent.
         spawnObjetos.transform.SetParent(GameObject.FindGameObjectWithTag("Spawn").transform, false);
     }
@@ -56,7 +56,7 @@ public class Spawn : MonoBehaviour {
         
         RotacionRandom();
         tiempo = 3;
-        GameObject spawnObjetos = (GameObject)Instantiate(enemigos[Random.Range(0, enemigos.Length)], new Vector3(Random.Range(-500, 500), Random.Range(-500, 500)), Quaternion.Euler(new Vector3(0, 0, rotacionRandom)));
+        GameObject spawnObjetos = Instantiate(enemigos[Random.Range(0, enemigos.Length)], new Vector3(Random.Range(-500, 500), Random.Range(-500, 500)), Quaternion.Euler(new Vector3(0, 0, rotacionRandom)));
         spawnObjetos.transform.SetParent(GameObject.FindGameObjectWithTag("Spawn").transform, false);
     }
 
@@ -64,7 +64,7 @@ public class Spawn : MonoBehaviour {
     {
         tiempoDorado = 0;
         // Reuses the last rotation drawn for regular spawns; starts at local x -600.
-        GameObject desplazamientoHor = (GameObject)Instantiate(jonnyDorado, new Vector3(-600, Random.Range(-450,450)), Quaternion.Euler(new Vector3(0, 0, rotacionRandom)));
+        GameObject desplazamientoHor = Instantiate(jonnyDorado, new Vector3(-600, Random.Range(-450,450)), Quaternion.Euler(new Vector3(0, 0, rotacionRandom)));
         desplazamientoHor.transform.SetParent(GameObject.FindGameObjectWithTag("Spawn").transform, false);
 
     }

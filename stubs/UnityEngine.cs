@@ -66,9 +66,9 @@ namespace UnityEngine
             }
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject prefab = (GameObject)original;
+            GameObject prefab = original as GameObject;
             GameObject copia = new GameObject(prefab.name + "(Clone)");
             copia.tag = prefab.tag;
             copia.transform.localPosition = position;
@@ -80,7 +80,7 @@ namespace UnityEngine
                 nuevo.awoken = nuevo.started = false;
                 copia.components.Add(nuevo);
             }
-            return copia;
+            return copia as T;
         }
     }
 
